@@ -101,6 +101,7 @@ namespace Obralix.Forms
         private void LoginForm_Load(object sender, EventArgs e)
         {
             this.ToggleDisconnect();
+            AccountTextBox.Text = savedUsername;
             mainPanel.Size = new Size(340, 360);
         }
 
@@ -612,6 +613,7 @@ namespace Obralix.Forms
             this.AccountTextBox.Name = "AccountTextBox";
             this.AccountTextBox.Size = new Size(157, 23);
             this.AccountTextBox.TabIndex = 1;
+            this.AccountTextBox.TextChanged += new EventHandler(this.AccountTextBox_TextChanged);
             // 
             // LoginButton
             // 
