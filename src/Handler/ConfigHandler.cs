@@ -24,13 +24,14 @@ namespace Obralix.Handler
             var count = 0;
             foreach (var line in data.Split('\n'))
             {
+                var link = line.Trim();
+                if (!link.StartsWith("vmess://"))
+                {
+                    continue;
+                }
                 try
                 {
-                    if (!line.Trim().StartsWith("vmess://"))
-                    {
-                        continue;
-                    }
-                    var json = Encoding.UTF8.GetString(Convert.FromBase64String(line.Trim().Substring("vmess://".Length)));
+                    var json = Encoding.UTF8.GetString(Convert.FromBase64String(link.Substring("vmess://".Length)));
                     config.vmess.Add(JsonConvert.DeserializeObject<VmessItem>(json));
                     count++;
                 }
