@@ -16,6 +16,8 @@ namespace Obralix.Tests
     // One test a job of the login window, through the real window and the stand-in panel.
     public class LoginFormTests
     {
+        const string EmptyFieldsWarning = "- Password should not be empty\n- Phone/Email should not be empty\n";
+
         static bool FieldsEnabled(LoginForm login)
         {
             return new[] { "AccountTextBox", "PasswordTextBox", "LoginButton" }.All(name => Ui.Find<Control>(login, name).Enabled);
@@ -41,7 +43,7 @@ namespace Obralix.Tests
             var login = Ui.Open();
             Ui.Login(login, "", "");
             Ui.Pump(() => Ui.Messages.Any());
-            Assert.Equal(new[] { "- Password should not be empty\n- Phone/Email should not be empty\n" }, Ui.Messages);
+            Assert.Equal(new[] { EmptyFieldsWarning }, Ui.Messages);
             Ui.Close(login);
         }
 
@@ -154,7 +156,7 @@ namespace Obralix.Tests
 
                 login = Ui.Open();
                 var config = Shared.Config;
-                ConfigHandler.AddBatchServers(ref config, ConfigHandlerTests.Link("Saved 1"), "");
+                ConfigHandler.AddBatchServers(ref config, RuleTests.Link("Saved 1"), "");
                 ConfigHandler.SaveConfig(ref config, false);
                 ApiUrl.SERVER_ADD = BASEAPI.PANEL_URL = emptyPanel.Address;
                 Ui.Login(login, "alice@example.com", "alice-pass");
@@ -178,7 +180,7 @@ namespace Obralix.Tests
             var password = Ui.Find<TextBox>(login, "PasswordTextBox");
             typeof(Control).GetMethod("OnKeyUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(password, new object[] { new KeyEventArgs(Keys.Return) });
             Ui.Pump(() => Ui.Messages.Any());
-            Assert.Equal(new[] { "- Password should not be empty\n- Phone/Email should not be empty\n" }, Ui.Messages);
+            Assert.Equal(new[] { EmptyFieldsWarning }, Ui.Messages);
             Ui.Close(login);
         }
 

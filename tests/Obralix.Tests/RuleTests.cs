@@ -11,7 +11,8 @@ using Xunit;
 
 namespace Obralix.Tests
 {
-    public class ConfigHandlerTests
+    // The rules the jobs rest on.
+    public class RuleTests
     {
         public static string Link(string remarks)
         {
