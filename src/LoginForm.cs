@@ -298,13 +298,15 @@ namespace Obralix.Forms
               
             }
 
-            catch (Exception)
+            catch (Exception ex)
             {
+                Logging.LogUsefulException(ex);
                 load_end();
             }
             finally
             {
-                if (config.File_Exist() == true && config.vmess.Count() > 0)
+                // Unless the try has already opened the main window, the saved servers open it.
+                if (LetMePass == false && config.File_Exist() == true && config.vmess.Count() > 0)
                 {
 
                     LetMePass = true;
@@ -312,7 +314,7 @@ namespace Obralix.Forms
                     GetMainFormInstance().Show();
                     Close();
                 }
-                else
+                else if (LetMePass == false)
                 {
                     MessageBox.Show("\n Problem contacting servers \n try more if it doesn't work \n close and re-open", "Obralix", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
                   

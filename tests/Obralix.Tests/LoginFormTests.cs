@@ -62,9 +62,15 @@ namespace Obralix.Tests
         public void EmailLoginSavesTheServersAndOpensTheMainWindow()
         {
             var login = Ui.Open();
+            var saves = 0;
+            EventHandler count = (sender, e) => saves++;
+            Shared.Controller.ConfigChanged += count;
             Ui.Login(login, "alice@example.com", "alice-pass");
             Ui.Pump(() => login.IsDisposed);
+            Shared.Controller.ConfigChanged -= count;
             Assert.Equal(new[] { "Hi Alice Smith, Welcome to OBRALIX VPN" }, Ui.Messages);
+            // One save of the new servers, one disconnect: the success steps run once.
+            Assert.Equal(2, saves);
             Assert.True(login.IsDisposed);
             var saved = JObject.Parse(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config.json")));
             Assert.Equal(new[] { "Frankfurt 1", "Tokyo 1" }, saved["vmess"].Select(server => (string)server["ps"]));
