@@ -80,7 +80,7 @@ namespace Obralix.Forms
 
         private void UpdateTexts()
         {
-            df.Text = I18N.GetString("Forgot Password");
+            forgotPasswordLnk.Text = I18N.GetString("Forgot Password");
             LoginButton.Text = I18N.GetString("Login");
             RmemberMeCheckBox.Text = I18N.GetString("Remember me");
             this.Text = this.Text = "Obralix VPN 1.3.5";
@@ -378,7 +378,7 @@ namespace Obralix.Forms
 
         private void forgotPasswordLnk_LinkClicked_1(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            Process.Start(ApiUrl.SERVER_ADD + df.Tag.ToString());
+            Process.Start(ApiUrl.SERVER_ADD + forgotPasswordLnk.Tag.ToString());
         }
 
         private void MyCancelButton_Click(object sender, EventArgs e)
@@ -399,9 +399,9 @@ namespace Obralix.Forms
         /// These two handlers are wired to the links; the Tag holds the path added to the panel
         /// address, such as "/auth/register".
         /// </summary>
-        private void df_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        private void forgotPasswordLnk_LinkClicked_2(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            Process.Start(BASEAPI.PANEL_URL + df.Tag.ToString());
+            Process.Start(BASEAPI.PANEL_URL + forgotPasswordLnk.Tag.ToString());
         }
 
         private void linkLabel2_LinkClicked_1(object sender, LinkLabelLinkClickedEventArgs e)
@@ -424,7 +424,7 @@ namespace Obralix.Forms
         private Button LoginButton;
         private TableLayoutPanel tableLayoutPanel1;
         private LinkLabel linkLabel2;
-        private LinkLabel df;
+        private LinkLabel forgotPasswordLnk;
         private TableLayoutPanel tableLayoutPanel3;
         private CheckBox RmemberMeCheckBox;
         private Label label3;
@@ -455,7 +455,7 @@ namespace Obralix.Forms
             this.LoginButton = new Button();
             this.tableLayoutPanel1 = new TableLayoutPanel();
             this.linkLabel2 = new LinkLabel();
-            this.df = new LinkLabel();
+            this.forgotPasswordLnk = new LinkLabel();
             this.tableLayoutPanel3 = new TableLayoutPanel();
             this.RmemberMeCheckBox = new CheckBox();
             this.label3 = new Label();
@@ -637,7 +637,7 @@ namespace Obralix.Forms
             this.tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 50F));
             this.tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 50F));
             this.tableLayoutPanel1.Controls.Add(this.linkLabel2, 1, 0);
-            this.tableLayoutPanel1.Controls.Add(this.df, 0, 0);
+            this.tableLayoutPanel1.Controls.Add(this.forgotPasswordLnk, 0, 0);
             this.tableLayoutPanel1.Dock = DockStyle.Fill;
             this.tableLayoutPanel1.Location = new Point(3, 156);
             this.tableLayoutPanel1.Name = "tableLayoutPanel1";
@@ -663,21 +663,21 @@ namespace Obralix.Forms
             this.linkLabel2.TextAlign = ContentAlignment.TopRight;
             this.linkLabel2.LinkClicked += new LinkLabelLinkClickedEventHandler(this.linkLabel2_LinkClicked_1);
             // 
-            // df
+            // forgotPasswordLnk
             // 
-            this.df.ActiveLinkColor = Color.DarkRed;
-            this.df.BackColor = Color.Transparent;
-            this.df.Dock = DockStyle.Fill;
-            this.df.Font = new Font("Cambria", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-            this.df.Location = new Point(3, 7);
-            this.df.Margin = new Padding(3, 7, 3, 0);
-            this.df.Name = "df";
-            this.df.Size = new Size(117, 18);
-            this.df.TabIndex = 7;
-            this.df.TabStop = true;
-            this.df.Tag = "/password/reset";
-            this.df.Text = "I Forgot Password";
-            this.df.LinkClicked += new LinkLabelLinkClickedEventHandler(this.df_LinkClicked);
+            this.forgotPasswordLnk.ActiveLinkColor = Color.DarkRed;
+            this.forgotPasswordLnk.BackColor = Color.Transparent;
+            this.forgotPasswordLnk.Dock = DockStyle.Fill;
+            this.forgotPasswordLnk.Font = new Font("Cambria", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            this.forgotPasswordLnk.Location = new Point(3, 7);
+            this.forgotPasswordLnk.Margin = new Padding(3, 7, 3, 0);
+            this.forgotPasswordLnk.Name = "forgotPasswordLnk";
+            this.forgotPasswordLnk.Size = new Size(117, 18);
+            this.forgotPasswordLnk.TabIndex = 7;
+            this.forgotPasswordLnk.TabStop = true;
+            this.forgotPasswordLnk.Tag = "/password/reset";
+            this.forgotPasswordLnk.Text = "I Forgot Password";
+            this.forgotPasswordLnk.LinkClicked += new LinkLabelLinkClickedEventHandler(this.forgotPasswordLnk_LinkClicked_2);
             // 
             // tableLayoutPanel3
             // 
