@@ -83,7 +83,7 @@ namespace Obralix.Forms
             forgotPasswordLnk.Text = I18N.GetString("Forgot Password");
             LoginButton.Text = I18N.GetString("Login");
             RmemberMeCheckBox.Text = I18N.GetString("Remember me");
-            this.Text = this.Text = "Obralix VPN 1.3.5";
+            this.Text = "Obralix VPN 1.3.5";
         }
 
         // Events
@@ -145,8 +145,8 @@ namespace Obralix.Forms
                 
                 load_start();
                 var loginres = new JObject();
-                var username = AccountTextBox.Text.ToString();
-                var atpass = PasswordTextBox.Text.ToString();
+                var username = AccountTextBox.Text;
+                var password = PasswordTextBox.Text;
                 if (RmemberMeCheckBox.Checked == true)
                 {
                     // The account is stored as typed, before the phone suffix is added, so a saved
@@ -161,7 +161,7 @@ namespace Obralix.Forms
                 }
 
                 var loginRequest = new LoginRequest("", "application/json", "POST");
-                loginres = await loginRequest.Login(username, atpass);
+                loginres = await loginRequest.Login(username, password);
 
                 // The cast throws if "ret" is absent or not numeric; the catch below then reports
                 // a network error instead.
