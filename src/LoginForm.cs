@@ -82,7 +82,7 @@ namespace Obralix.Forms
         {
             forgotPasswordLnk.Text = I18N.GetString("Forgot Password");
             LoginButton.Text = I18N.GetString("Login");
-            RmemberMeCheckBox.Text = I18N.GetString("Remember me");
+            RememberMeCheckBox.Text = I18N.GetString("Remember me");
             this.Text = "Obralix VPN 1.3.5";
         }
 
@@ -147,7 +147,7 @@ namespace Obralix.Forms
                 var loginres = new JObject();
                 var username = AccountTextBox.Text;
                 var password = PasswordTextBox.Text;
-                if (RmemberMeCheckBox.Checked == true)
+                if (RememberMeCheckBox.Checked == true)
                 {
                     // The account is stored as typed, before the phone suffix is added, so a saved
                     // phone number is kept as digits only.
@@ -426,7 +426,7 @@ namespace Obralix.Forms
         private LinkLabel linkLabel2;
         private LinkLabel forgotPasswordLnk;
         private TableLayoutPanel tableLayoutPanel3;
-        private CheckBox RmemberMeCheckBox;
+        private CheckBox RememberMeCheckBox;
         private Label label3;
         private PictureBox pictureBox1;
 
@@ -457,7 +457,7 @@ namespace Obralix.Forms
             this.linkLabel2 = new LinkLabel();
             this.forgotPasswordLnk = new LinkLabel();
             this.tableLayoutPanel3 = new TableLayoutPanel();
-            this.RmemberMeCheckBox = new CheckBox();
+            this.RememberMeCheckBox = new CheckBox();
             this.label3 = new Label();
             this.pictureBox1 = new PictureBox();
             this.mainPanel.SuspendLayout();
@@ -684,7 +684,7 @@ namespace Obralix.Forms
             this.tableLayoutPanel3.ColumnCount = 2;
             this.tableLayoutPanel3.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 57.19064F));
             this.tableLayoutPanel3.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 42.80936F));
-            this.tableLayoutPanel3.Controls.Add(this.RmemberMeCheckBox, 1, 0);
+            this.tableLayoutPanel3.Controls.Add(this.RememberMeCheckBox, 1, 0);
             this.tableLayoutPanel3.Dock = DockStyle.Fill;
             this.tableLayoutPanel3.Location = new Point(3, 93);
             this.tableLayoutPanel3.Name = "tableLayoutPanel3";
@@ -693,21 +693,21 @@ namespace Obralix.Forms
             this.tableLayoutPanel3.Size = new Size(246, 30);
             this.tableLayoutPanel3.TabIndex = 9;
             // 
-            // RmemberMeCheckBox
+            // RememberMeCheckBox
             // 
-            this.RmemberMeCheckBox.AutoSize = true;
-            this.RmemberMeCheckBox.CheckAlign = ContentAlignment.TopLeft;
-            this.RmemberMeCheckBox.Checked = true;
-            this.RmemberMeCheckBox.CheckState = CheckState.Checked;
-            this.RmemberMeCheckBox.Dock = DockStyle.Top;
-            this.RmemberMeCheckBox.Font = new Font("Cambria", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-            this.RmemberMeCheckBox.Location = new Point(143, 3);
-            this.RmemberMeCheckBox.Name = "RmemberMeCheckBox";
-            this.RmemberMeCheckBox.Size = new Size(100, 18);
-            this.RmemberMeCheckBox.TabIndex = 5;
-            this.RmemberMeCheckBox.Text = "Remember Me";
-            this.RmemberMeCheckBox.TextAlign = ContentAlignment.TopRight;
-            this.RmemberMeCheckBox.UseVisualStyleBackColor = true;
+            this.RememberMeCheckBox.AutoSize = true;
+            this.RememberMeCheckBox.CheckAlign = ContentAlignment.TopLeft;
+            this.RememberMeCheckBox.Checked = true;
+            this.RememberMeCheckBox.CheckState = CheckState.Checked;
+            this.RememberMeCheckBox.Dock = DockStyle.Top;
+            this.RememberMeCheckBox.Font = new Font("Cambria", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            this.RememberMeCheckBox.Location = new Point(143, 3);
+            this.RememberMeCheckBox.Name = "RememberMeCheckBox";
+            this.RememberMeCheckBox.Size = new Size(100, 18);
+            this.RememberMeCheckBox.TabIndex = 5;
+            this.RememberMeCheckBox.Text = "Remember Me";
+            this.RememberMeCheckBox.TextAlign = ContentAlignment.TopRight;
+            this.RememberMeCheckBox.UseVisualStyleBackColor = true;
             // 
             // label3
             // 
